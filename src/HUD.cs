@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class HUD : MonoBehaviour
+{
+    [Tooltip("The on-screen controls.")]
+    public GameObject HUD_Items;
+}
