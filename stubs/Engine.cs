@@ -61,10 +61,13 @@ namespace UnityEngine
             {
                 if (!pending.Remove(due))
                     continue;
-                if (due.routine == null && !Call(due.owner, due.method))
+                if (due.routine != null)
+                {
+                    if (due.owner.gameObject.activeInHierarchy)
+                        Resume(due);
+                }
+                else if (!Call(due.owner, due.method))
                     Debug.Log("Trying to Invoke method: " + due.owner.GetType().Name + "." + due.method + " couldn't be called.");
-                else if (due.owner.gameObject.activeInHierarchy)
-                    Resume(due);
             }
         }
 
