@@ -179,8 +179,8 @@ public class TransitionMove : BaseTween
         // With ignoreTimeScale the step is the wall-clock gap since the previous frame, so the
         // motion keeps going while timeScale is 0.
         animationTime = ignoreTimeScale ? Time.realtimeSinceStartup - realTime : Time.deltaTime;
-        // Refreshed on every running frame; a long pause between runs makes the first unscaled
-        // frame jump by the whole idle gap.
+        // Refreshed on every running frame and when a run starts, so the first unscaled frame
+        // advances by one frame's time.
         realTime = Time.realtimeSinceStartup;
 
         t_ += animationTime * dir_;
@@ -206,7 +206,7 @@ public class TransitionMove : BaseTween
                     }
                     break;
                 case TweenType.Loop:
-                    t_ = 0f;
+                    t_ = (dir_ == 1) ? 0f : currentParam_.duration;
                     // Loop jumps back to the starting end so the next pass repeats the same
                     // direction.
                     rectTransform_.anchoredPosition = (dir_ == 1) ? from : to;
@@ -229,6 +229,7 @@ public class TransitionMove : BaseTween
 
     void delayStart()
     {
+        realTime = Time.realtimeSinceStartup;
         isRunning_ = true;
     }
 
@@ -238,6 +239,7 @@ public class TransitionMove : BaseTween
         if (currentParam_.delay <= 0f)
         {
             currentParam_.delay = 0f;
+            realTime = Time.realtimeSinceStartup;
             isRunning_ = true;
             return;
         }

@@ -70,7 +70,7 @@ public class TransitionScale : BaseTween
                     completeAction.RemoveAllListeners();
                     break;
                 case TweenType.Loop:
-                    t_ = 0f;
+                    t_ = (dir_ == 1) ? 0f : currentParam_.duration;
                     // Loop restarts from the starting end so each pass grows in the same
                     // direction.
                     transform_.localScale = (dir_ == 1) ? from : to;
