@@ -99,9 +99,13 @@ namespace UnityEngine
 
         public static void LowMemory() => Application.RaiseLowMemory();
 
-        /// <summary>Sets a serialized field, private ones included, as a scene load does before Awake.</summary>
-        public static void Set(Component component, string field, object value) =>
-            Fields(component.GetType()).First(f => f.Name == field).SetValue(component, value);
+        /// <summary>Sets serialized fields, given as name, value pairs, private ones included, as a scene load does before Awake.</summary>
+        public static T Set<T>(T component, params object[] fields) where T : Component
+        {
+            for (int i = 0; i < fields.Length; i += 2)
+                Fields(component.GetType()).First(f => f.Name == (string)fields[i]).SetValue(component, fields[i + 1]);
+            return component;
+        }
 
         /// <summary>Destroys every object not kept by DontDestroyOnLoad, as loading a new scene does.</summary>
         public static void Clear()

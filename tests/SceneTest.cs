@@ -29,13 +29,8 @@ public abstract class SceneTest
     }
 
     /// <summary>Adds the component and sets its fields, given as name, value pairs.</summary>
-    protected static T Add<T>(GameObject target, params object[] fields) where T : Component
-    {
-        T component = target.AddComponent<T>();
-        for (int i = 0; i < fields.Length; i += 2)
-            Engine.Set(component, (string)fields[i], fields[i + 1]);
-        return component;
-    }
+    protected static T Add<T>(GameObject target, params object[] fields) where T : Component =>
+        Engine.Set(target.AddComponent<T>(), fields);
 
     protected static PlayerContoller Player()
     {
