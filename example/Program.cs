@@ -58,25 +58,16 @@ doorManager.setDoorState(new[] { DOOR_STATE.KEYDOOR, DOOR_STATE.DEFAULT });
 int logged = 0;
 Engine.Step(0.02f);
 Report("Start");
-Engine.TriggerEnter(playerCollider, controls.GetComponent<Collider>());
-Report("Step 1, controls");
+Reach(controls, 0, "Step 1, controls");
 Engine.BecameVisible(firstView);
 Engine.Run(1.1f);
 Report("Step 2, first view");
-Engine.TriggerEnter(playerCollider, guardActivation.GetComponent<Collider>());
-Engine.Run(1.6f);
-Report("Step 3, guard");
+Reach(guardActivation, 1.6f, "Step 3, guard");
 Pass(openDoor);
-Engine.TriggerEnter(playerCollider, cctv.GetComponent<Collider>());
-Engine.Run(4.1f);
-Report("Step 4, CCTV");
-Engine.TriggerEnter(playerCollider, doorMat.GetComponent<Collider>());
-Engine.Run(0.6f);
-Report("Step 5, door mat");
+Reach(cctv, 4.1f, "Step 4, CCTV");
+Reach(doorMat, 0.6f, "Step 5, door mat");
 Pass(keyDoor);
-Engine.TriggerEnter(playerCollider, levelEnd.GetComponent<Collider>());
-Engine.Run(3.1f);
-Report("Step 6, level end");
+Reach(levelEnd, 3.1f, "Step 6, level end");
 if (complete.activeSelf)
     Console.WriteLine("Level 1 complete.");
 
@@ -102,6 +93,14 @@ Door MakeDoor(string name, int id)
     GameObject leaf = Make(name + " leaf", parent: door.transform);
     leaf.AddComponent<Collider>();
     return Engine.Set(door.AddComponent<Door>(), "LeftDoor_Obj", leaf, "doorID", id);
+}
+
+/// <summary>The player walks into the trigger; the frames run for the step's wait.</summary>
+void Reach(GameObject trigger, float wait, string step)
+{
+    Engine.TriggerEnter(playerCollider, trigger.GetComponent<Collider>());
+    Engine.Run(wait);
+    Report(step);
 }
 
 void Report(string step)

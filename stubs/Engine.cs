@@ -45,7 +45,6 @@ namespace UnityEngine
             Time.deltaTime = deltaTime * Time.timeScale;
             Time.realtimeSinceStartup += deltaTime;
             time += Time.deltaTime;
-            Time.time = (float)time;
             foreach (MonoBehaviour script in Running().Where(s => !s.started && !s.destroyed))
             {
                 script.started = true;

@@ -109,18 +109,12 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) => Engine.pending.RemoveAll(p => p.owner == this && p.method == methodName);
 
         /// <summary>Runs the routine to its first yield now, then on in the frames its yields ask for.</summary>
-        public Coroutine StartCoroutine(IEnumerator routine)
-        {
-            Engine.Resume(new Engine.Pending(this, null, routine, 0));
-            return new Coroutine();
-        }
+        public void StartCoroutine(IEnumerator routine) => Engine.Resume(new Engine.Pending(this, null, routine, 0));
     }
 
-    public class YieldInstruction { }
-    public sealed class Coroutine : YieldInstruction { }
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
+    public sealed class WaitForEndOfFrame { }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
@@ -145,7 +139,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
         public Quaternion rotation
@@ -225,7 +218,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
-        public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; }
         public static float realtimeSinceStartup { get; internal set; }
