@@ -50,12 +50,10 @@ namespace UnityEngine
                 script.started = true;
                 Call(script, "Start");
             }
-            foreach (MonoBehaviour script in Running())
-                if (script.isActiveAndEnabled && !script.destroyed)
-                    Call(script, "FixedUpdate");
-            foreach (MonoBehaviour script in Running())
-                if (script.isActiveAndEnabled && !script.destroyed)
-                    Call(script, "Update");
+            foreach (string message in new[] { "FixedUpdate", "Update" })
+                foreach (MonoBehaviour script in Running())
+                    if (script.isActiveAndEnabled && !script.destroyed)
+                        Call(script, message);
             foreach (Pending due in pending.Where(p => p.due <= time + 1e-5 && p.frame < frame).OrderBy(p => p.due).ToList())
             {
                 if (!pending.Remove(due))
