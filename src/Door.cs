@@ -48,6 +48,7 @@ public class Door : MonoBehaviour
         // when its state is not CLOSED.
         if ((!is_DoorOpen && !is_KeyRequired) && ((collidingObj.tag == Constant.TAG.PLAYER && currentDoorstate != DOOR_STATE.CLOSED) || collidingObj.tag == Constant.TAG.NPC || collidingObj.tag == Constant.TAG.Penelope))
         {
+            CancelInvoke("CloseDoor");
             OpenDoor();
         }
         else if ((!is_DoorOpen && is_KeyRequired) && (collidingObj.tag == Constant.TAG.PLAYER && currentDoorstate != DOOR_STATE.CLOSED) && inventory.CheckKeyFromInventory(doorID))

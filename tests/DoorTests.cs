@@ -48,6 +48,28 @@ public class DoorTests : SceneTest
     }
 
     [Fact]
+    public void DoorReopenedByThePlayerIsNotClosedByAnEarlierExit()
+    {
+        Door door = MakeDoor(1);
+        GameObject npc = Build("Npc", Constant.TAG.NPC);
+        Add<Collider>(npc);
+        npc.SetActive(true);
+        Engine.Step(0.02f);
+        Enter(npc.transform, door.gameObject);
+        Enter(player, door.gameObject);
+        Engine.Run(1.1f);
+        Engine.TriggerExit(npc.GetComponent<Collider>(), door.GetComponent<Collider>());
+        Engine.Run(0.5f);
+        Engine.TriggerExit(player.GetComponent<Collider>(), door.GetComponent<Collider>());
+        Engine.Run(0.6f);
+        Assert.True(door.LeftDoor_Obj.GetComponent<Collider>().enabled);
+
+        Enter(player, door.gameObject);
+        Engine.Run(1.5f);
+        Assert.Equal(90, Swing(door), 1);
+    }
+
+    [Fact]
     public void DoorManagerSetsEachDoorsStateAndOpensADoorById()
     {
         Door first = MakeDoor(1), second = MakeDoor(2);
