@@ -129,7 +129,7 @@ public static class Constant
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
-                intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+                intentObject.Call<AndroidJavaObject>("setType", "image/png");
                 AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
                 AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
@@ -149,7 +149,7 @@ public static class Constant
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
-                intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+                intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
                 AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
@@ -172,7 +172,7 @@ public static class Constant
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
-                intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");
+                intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
                 AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");

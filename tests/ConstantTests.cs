@@ -23,6 +23,7 @@ public class ConstantTests : SceneTest
         AndroidJavaObject intent = AndroidDevice.startedActivities.Last();
         Assert.Equal("android.intent.action.SEND", intent.Get<string>("action"));
         Assert.Equal("Play this\nhttps://example.com/game", intent.Get<string>(Text));
+        Assert.Equal("image/png", intent.Get<string>("type"));
         string uri = intent.Get<AndroidJavaObject>("android.intent.extra.STREAM").Call<string>("toString");
         Assert.StartsWith("file://" + Application.persistentDataPath, uri);
         Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, File.ReadAllBytes(uri.Substring(7)).Take(4));
@@ -31,6 +32,7 @@ public class ConstantTests : SceneTest
         intent = AndroidDevice.startedActivities.Last();
         Assert.Null(intent.Get<AndroidJavaObject>("android.intent.extra.STREAM"));
         Assert.Equal("Play this\nhttps://example.com/game", intent.Get<string>(Text));
+        Assert.Equal("text/plain", intent.Get<string>("type"));
     }
 
     [Fact]
