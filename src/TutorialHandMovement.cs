@@ -17,7 +17,7 @@ public class TutorialHandMovement : MonoBehaviour {
         // the one-second time.
         if (movementType== MovementType.MoveInX)
         {
-            LeanTween.moveLocalX(gameObject, transform.localPosition.x + ValueForMovementInX, 1f).setIgnoreTimeScale(true).setLoopType(LeanTweenType.linear).setSpeed(speed);
+            LeanTween.moveLocalX(gameObject, transform.localPosition.x + ValueForMovementInX, 1f).setIgnoreTimeScale(true).setLoopType(LeanTweenType.pingPong).setSpeed(speed);
         }
         else if (movementType == MovementType.Scale)
         {

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { linear, pingPong }
+public enum LeanTweenType { pingPong }
 
 public class LTDescr
 {
@@ -12,17 +12,12 @@ public class LTDescr
     internal Vector3 from, to;
     internal Action<Vector3> apply;
     internal float time, passed;
-    bool ignoreTimeScale, loop, pingPong, backwards;
+    bool ignoreTimeScale, loop, backwards;
 
     public LTDescr setIgnoreTimeScale(bool useUnscaledTime) { ignoreTimeScale = useUnscaledTime; return this; }
 
-    /// <summary>Loops forever: linear restarts each pass from the start, pingPong goes back and forth.</summary>
-    public LTDescr setLoopType(LeanTweenType loopType)
-    {
-        loop = true;
-        pingPong = loopType == LeanTweenType.pingPong;
-        return this;
-    }
+    /// <summary>Loops forever, back and forth.</summary>
+    public LTDescr setLoopType(LeanTweenType loopType) { loop = true; return this; }
 
     public LTDescr setLoopPingPong() => setLoopType(LeanTweenType.pingPong);
 
@@ -41,7 +36,7 @@ public class LTDescr
         if (passed >= time)
         {
             passed -= time;
-            backwards = pingPong && !backwards;
+            backwards = !backwards;
         }
         float ratio = backwards ? 1 - passed / time : passed / time;
         apply(from + (to - from) * ratio);

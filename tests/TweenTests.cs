@@ -133,7 +133,7 @@ public class TweenTests : SceneTest
             Engine.Run(0.5f);
             Assert.InRange(hand.transform.localPosition.x, 56, 61);
             Engine.Run(0.75f);
-            Assert.InRange(hand.transform.localPosition.x, 26, 32);
+            Assert.InRange(hand.transform.localPosition.x, 88, 94);
             Assert.InRange(ring.transform.localScale.x, 2.4f, 2.6f);
         }
         finally
