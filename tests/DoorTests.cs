@@ -26,6 +26,14 @@ public class DoorTests : SceneTest
         return made;
     }
 
+    static GameObject MakeNpc()
+    {
+        GameObject npc = Build("Npc", Constant.TAG.NPC);
+        Add<Collider>(npc);
+        npc.SetActive(true);
+        return npc;
+    }
+
     /// <summary>The left leaf's turn about Y, in -180..180.</summary>
     static float Swing(Door door) => (door.LeftDoor_Obj.transform.localEulerAngles.y + 180) % 360 - 180;
 
@@ -39,7 +47,7 @@ public class DoorTests : SceneTest
         Assert.Equal(90, Swing(door), 1);
         Assert.False(door.LeftDoor_Obj.GetComponent<Collider>().enabled);
 
-        Engine.TriggerExit(player.GetComponent<Collider>(), door.GetComponent<Collider>());
+        Exit(player, door.gameObject);
         Engine.Run(0.9f);
         Assert.Equal(90, Swing(door), 1);
         Engine.Run(1.2f);
@@ -51,16 +59,14 @@ public class DoorTests : SceneTest
     public void DoorReopenedByThePlayerIsNotClosedByAnEarlierExit()
     {
         Door door = MakeDoor(1);
-        GameObject npc = Build("Npc", Constant.TAG.NPC);
-        Add<Collider>(npc);
-        npc.SetActive(true);
+        GameObject npc = MakeNpc();
         Engine.Step(0.02f);
         Enter(npc.transform, door.gameObject);
         Enter(player, door.gameObject);
         Engine.Run(1.1f);
-        Engine.TriggerExit(npc.GetComponent<Collider>(), door.GetComponent<Collider>());
+        Exit(npc.transform, door.gameObject);
         Engine.Run(0.5f);
-        Engine.TriggerExit(player.GetComponent<Collider>(), door.GetComponent<Collider>());
+        Exit(player, door.gameObject);
         Engine.Run(0.6f);
         Assert.True(door.LeftDoor_Obj.GetComponent<Collider>().enabled);
 
@@ -94,9 +100,7 @@ public class DoorTests : SceneTest
     public void ClosedDoorKeepsThePlayerOutButLetsAnNpcThrough()
     {
         Door door = MakeDoor(1);
-        GameObject npc = Build("Npc", Constant.TAG.NPC);
-        Add<Collider>(npc);
-        npc.SetActive(true);
+        GameObject npc = MakeNpc();
         door.SetDoorState(DOOR_STATE.CLOSED);
         Engine.Step(0.02f);
         Enter(player, door.gameObject);

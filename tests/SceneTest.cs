@@ -54,4 +54,7 @@ public abstract class SceneTest
 
     protected static void Enter(Component player, GameObject trigger) =>
         Engine.TriggerEnter(player.GetComponent<Collider>(), trigger.GetComponent<Collider>());
+
+    protected static void Exit(Component player, GameObject trigger) =>
+        Engine.TriggerExit(player.GetComponent<Collider>(), trigger.GetComponent<Collider>());
 }
