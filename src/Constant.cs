@@ -109,7 +109,6 @@ public static class Constant
                 Debug.Log(texture.name);
                 byte[] bytes = texture.EncodeToPNG();
                 string pathToScreenShot = Path.Combine(Application.persistentDataPath, DateTime.Now.ToString("yyyy-MM-dd-HHmmss") + ".png");
-                File.WriteAllBytes(pathToScreenShot, texture.EncodeToPNG());
                 File.WriteAllBytes(pathToScreenShot, bytes);
 
                 AndroidJavaClass intentClass = new AndroidJavaClass("android.content.Intent");
