@@ -126,7 +126,7 @@ public static class Constant
                     intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
 
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
-                intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
+                intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message + "\n" + url);
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
                 intentObject.Call<AndroidJavaObject>("setType", "image/png");
                 AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
@@ -144,9 +144,8 @@ public static class Constant
                 intentObject.Call<AndroidJavaObject>("setAction",
                     intentClass.GetStatic<string>("ACTION_SEND"));
 
-                AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
-                intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
+                intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message + "\n" + url);
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
@@ -167,9 +166,8 @@ public static class Constant
                 intentObject.Call<AndroidJavaObject>("setAction",
                     intentClass.GetStatic<string>("ACTION_SEND"));
 
-                AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
-                intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), string.Empty + message + "\n" + url);
+                intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message + "\n" + url);
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
