@@ -125,7 +125,6 @@ public static class Constant
                 intentObject.Call<AndroidJavaObject>("putExtra",
                     intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
 
-                intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message + "\n" + url);
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
                 intentObject.Call<AndroidJavaObject>("setType", "image/png");
@@ -147,7 +146,6 @@ public static class Constant
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message + "\n" + url);
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
-                intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
                 AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
@@ -169,7 +167,6 @@ public static class Constant
                 intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_TEXT"), message + "\n" + url);
                 intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
-                intentObject.Call<AndroidJavaObject>("setType", "text/plain");
                 AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
                 AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
