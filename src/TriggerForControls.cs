@@ -31,11 +31,9 @@ public class TriggerForControls : MonoBehaviour {
             }
 
 
-            //================ GA2 <Complete Event> ================
             GA_Manager.LogDesignEvent("Tutorial:Level1:Step1:Completed");
 
             GA_Manager.LogDesignEvent("Tutorial:Level1:Step2:Start");
-            //======================== END  ========================
             if (GameObject.FindGameObjectWithTag(Constant.TAG.Level1TutorialHand).transform.GetChild(0))
             {
                 GameObject.FindGameObjectWithTag(Constant.TAG.Level1TutorialHand).transform.GetChild(0).gameObject.SetActive(false);

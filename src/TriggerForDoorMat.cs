@@ -14,7 +14,6 @@ public class TriggerForDoorMat : CheckPoint {
         // The mat collider and UI come on half a second after the checkpoint action begins.
         Invoke("EnableUI", 0.5f);
         hintManager.UpdateHint();
-        //================ GA3 <Start Event> ================
         GA_Manager.LogDesignEvent("Tutorial:Level1:Step5:Start");
 
     }

@@ -10,14 +10,12 @@ public class TriggerForGuardActivation : CheckPoint
     {
         base.PerformAction();
         hintManager.UpdateHint();
-        //================ GA6 <Start Event> ================
 
         GA_Manager.LogDesignEvent("Tutorial:Level1:Step3:Start");
 
         // The guard starts patrolling and the next object appears 1.5 seconds after the hint
         // updates.
         Invoke("AfterActionPerform", 1.5f);
-        //======================== END  ========================
     }
 
     void AfterActionPerform() {
