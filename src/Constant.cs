@@ -177,7 +177,6 @@ public static class Constant
         }
 #endif
     }
-    private static string fb = "";
     /// Our facebook link
     private static string ZnkfacebookLink = "https://www.facebook.com/example-studio-one";
     private static string GarbeMexfacebookLink = "https://www.facebook.com/example-studio-two";
